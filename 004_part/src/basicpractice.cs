@@ -1,0 +1,37 @@
+using System;
+using Boo.Lang.Runtime;
+[Serializable()]
+public class basicpractice : UnityEngine.MonoBehaviour
+{
+    new public virtual void Start()
+    {
+    }
+    /// <summary>
+    /// Runs every frame, so each of these values is printed again on every frame.
+    /// </summary>
+    new public virtual void Update()
+    {
+        int a = 10;
+        float b = 2.4444F;
+        string h = "robin";
+        bool i = true;
+        float j = 33.333F;
+        // a + b is numeric addition first (12.4444), and only then do the op_Addition calls join
+        // that number, the string, the bool and j as text.
+        UnityEngine.MonoBehaviour.print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((a + b), h), i), j));
+        UnityEngine.MonoBehaviour.print(b);
+        UnityEngine.MonoBehaviour.print(h);
+        UnityEngine.MonoBehaviour.print(i);
+        UnityEngine.MonoBehaviour.print(j);
+        System.Object k = null;
+        k = "smallbox";
+        UnityEngine.MonoBehaviour.print(k);
+        int l = 10;
+        UnityEngine.MonoBehaviour.print(l);
+        bool m = true;
+        UnityEngine.MonoBehaviour.print(RuntimeServices.op_Addition("Game Over--->", m));
+    }
+    public virtual void Main()
+    {
+    }
+}
