@@ -18,9 +18,9 @@ public class moveCmeraMenu : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		// Index of the highest unlocked level, 0-based. It defaults to 0, so a new player has only
-		// the first level open.
-		unlockedLevels=PlayerPrefs.GetInt("unlockedLevels",0);
+		// Index of the highest unlocked level, 0-based: the timer saves unlockLevel as a level
+		// number, default 1, so a new player has only the first level open.
+		unlockedLevels=PlayerPrefs.GetInt("unlockLevel",1)-1;
 
 		// The browser opens on the highest unlocked level rather than on the first.
 		counter=unlockedLevels;
@@ -77,9 +77,11 @@ public class moveCmeraMenu : MonoBehaviour {
 			if(GUI.Button(new Rect(SW*.4f,SH*.33f,SW*.25f,SH*.13f),string.Empty,skins.customStyles[9]))
 			{
 				Load();
-				// The chosen 0-based index is handed to scene 2 through PlayerPrefs. Save() runs
-				// before the load so the value is written first.
+				// The chosen 0-based index is handed to scene 2 through PlayerPrefs, and its level
+				// number as selectedLevel for the timer and the restarts. Save() runs before the
+				// load so the values are written first.
 				PlayerPrefs.SetInt ("loadLevel",0);
+				PlayerPrefs.SetInt ("selectedLevel",1);
 				PlayerPrefs.Save ();
 				Application.LoadLevel (2);
 				
@@ -93,6 +95,7 @@ public class moveCmeraMenu : MonoBehaviour {
 				{
 					Load();
 					PlayerPrefs.SetInt ("loadLevel",1);
+					PlayerPrefs.SetInt ("selectedLevel",2);
 					PlayerPrefs.Save ();
 					Application.LoadLevel (2);
 					
@@ -111,6 +114,7 @@ public class moveCmeraMenu : MonoBehaviour {
 				{
 					Load();
 					PlayerPrefs.SetInt ("loadLevel",2);
+					PlayerPrefs.SetInt ("selectedLevel",3);
 					PlayerPrefs.Save ();
 					Application.LoadLevel (2);
 					
@@ -130,6 +134,7 @@ public class moveCmeraMenu : MonoBehaviour {
 				{
 					Load();
 					PlayerPrefs.SetInt ("loadLevel",3);
+					PlayerPrefs.SetInt ("selectedLevel",4);
 					PlayerPrefs.Save ();
 					Application.LoadLevel (2);
 					
@@ -149,6 +154,7 @@ public class moveCmeraMenu : MonoBehaviour {
 				{
 					Load();
 					PlayerPrefs.SetInt ("loadLevel",4);
+					PlayerPrefs.SetInt ("selectedLevel",5);
 					PlayerPrefs.Save ();
 					Application.LoadLevel (2);
 					
@@ -169,6 +175,7 @@ public class moveCmeraMenu : MonoBehaviour {
 				{
 					Load();
 					PlayerPrefs.SetInt ("loadLevel",5);
+					PlayerPrefs.SetInt ("selectedLevel",6);
 					PlayerPrefs.Save ();
 					Application.LoadLevel (2);
 					
@@ -189,6 +196,7 @@ public class moveCmeraMenu : MonoBehaviour {
 				{
 					Load();
 					PlayerPrefs.SetInt ("loadLevel",6);
+					PlayerPrefs.SetInt ("selectedLevel",7);
 					PlayerPrefs.Save ();
 					Application.LoadLevel (2);
 					
@@ -209,6 +217,7 @@ public class moveCmeraMenu : MonoBehaviour {
 				{
 					Load();
 					PlayerPrefs.SetInt ("loadLevel",7);
+					PlayerPrefs.SetInt ("selectedLevel",8);
 					PlayerPrefs.Save ();
 					Application.LoadLevel (2);
 					
@@ -229,6 +238,7 @@ public class moveCmeraMenu : MonoBehaviour {
 				{
 					Load();
 					PlayerPrefs.SetInt ("loadLevel",8);
+					PlayerPrefs.SetInt ("selectedLevel",9);
 					PlayerPrefs.Save ();
 					Application.LoadLevel (2);
 					
@@ -249,6 +259,7 @@ public class moveCmeraMenu : MonoBehaviour {
 				{
 					Load();
 					PlayerPrefs.SetInt ("loadLevel",9);
+					PlayerPrefs.SetInt ("selectedLevel",10);
 					PlayerPrefs.Save ();
 					Application.LoadLevel (2);
 					
