@@ -120,10 +120,15 @@ namespace UnityEngine
 
         static void Run(Timer timer)
         {
-            if (timer.routine != null || timer.rate <= 0) timers.Remove(timer);
-            else timer.due += timer.rate;
-            if (timer.routine != null) Resume(timer);
-            else Send(timer.owner, timer.method);
+            if (timer.routine != null)
+            {
+                timers.Remove(timer);
+                Resume(timer);
+                return;
+            }
+            if (timer.rate > 0) timer.due += timer.rate;
+            else timers.Remove(timer);
+            Send(timer.owner, timer.method);
         }
 
         static void Resume(Timer timer)
