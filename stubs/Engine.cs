@@ -69,11 +69,11 @@ namespace UnityEngine
             foreach (var script in Scripts()) if (Live(script)) Send(script, "Update");
             timers.RemoveAll(t => !t.owner);
             foreach (var timer in timers.ToList())
-                if (timer.due <= now + 1e-4 && timer.owner.gameObject.activeInHierarchy) Run(timer);
+                if (Due(timer.due) && timer.owner.gameObject.activeInHierarchy) Run(timer);
             foreach (var script in Scripts()) if (Live(script)) Send(script, "OnGUI");
             click = null;
             key = null;
-            foreach (var destroy in destroys.Where(d => d.due <= now + 1e-4).ToList())
+            foreach (var destroy in destroys.Where(d => Due(d.due)).ToList())
             {
                 destroys.Remove(destroy);
                 destroy.obj.Kill();
@@ -91,6 +91,9 @@ namespace UnityEngine
         }
 
         static List<MonoBehaviour> Scripts() => Objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+
+        /// <summary>A time that this frame has reached, allowing for rounding in the sum of frame times.</summary>
+        static bool Due(double due) => due <= now + 1e-4;
 
         static bool Live(Behaviour b) => b && b.enabled && b.gameObject.activeInHierarchy;
 
