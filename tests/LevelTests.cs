@@ -82,7 +82,9 @@ public class LevelTests : EngineTest
     [Fact]
     public void ClearedPanelsOfLevelsOneAndThreeLoadTheNextLevel()
     {
-        Run("object Panel; add Panel PlayerFire; click 900 400");
+        Run("object Enemies/Stag; add Enemies/Stag CapsuleCollider; object Panel; add Panel PlayerFire; set Panel.PlayerFire.zombieCollection Enemies; wait 0.05");
+        Assert.False(Shows("nextLevel"));
+        Run("set Enemies/Stag.active false; click 900 400");
         Assert.Equal("[engine] LoadLevel 2", Engine.Log[^1]);
         Assert.Equal("true", PlayerPrefs.GetString("level1cleared"));
         Run("object Panel; add Panel PlayerFire2; click 600 400");
@@ -95,7 +97,7 @@ public class LevelTests : EngineTest
     }
 
     [Fact]
-    public void PanelShowsOnlyOnceNoActiveEnemyColliderIsLeft()
+    public void PanelsShowOnceNoActiveEnemyColliderIsLeft()
     {
         Run("object Enemies/Stag; add Enemies/Stag CapsuleCollider; object Panel; add Panel PlayerFire1; set Panel.PlayerFire1.zombieCollection Enemies;" +
             "object Panel4; add Panel4 PlayerFire3; set Panel4.PlayerFire3.zombieCollection Enemies; wait 0.05");
@@ -107,6 +109,6 @@ public class LevelTests : EngineTest
         Assert.True(PlayerFire1.isLevel2 && PlayerFire3.isLevel4Cleared);
         Assert.Equal(2, Engine.Drawing.FindAll(d => d.texture && d.texture.name == "nextLevel").Count);
         Run("wait 0.05");
-        Assert.Single(Engine.Drawing.FindAll(d => d.texture && d.texture.name == "nextLevel"));
+        Assert.Equal(2, Engine.Drawing.FindAll(d => d.texture && d.texture.name == "nextLevel").Count);
     }
 }

@@ -42,9 +42,9 @@ public class ShareTests : EngineTest
     }
 
     [Fact]
-    public void NextMenuImageIsDrawnInStart()
+    public void NextMenuImageIsDrawnEveryFrame()
     {
-        Run("object Levels; add Levels NextBackMenuLevelss; wait 0.05");
+        Run("object Levels; add Levels NextBackMenuLevelss; wait 0.1");
         var drawn = Assert.Single(Engine.Drawing);
         Assert.Equal("texture (0.9, 0.9, 50, 50) NextMenu", drawn.ToString());
     }

@@ -4,11 +4,10 @@ public class moveCmeraMenu : MonoBehaviour {
 
 	public GameObject menuAudio;
 	/// <summary>
-	/// Screen size is read once, when the component is created, so the layout does not follow later
-	/// resolution or orientation changes.
+	/// Screen size is read on each use, so the layout follows resolution and orientation changes.
 	/// </summary>
-	float SW = Screen.width;
-	float SH = Screen.height;
+	float SW { get { return Screen.width; } }
+	float SH { get { return Screen.height; } }
 	public Texture GameLevel1,Gamelevel2,Gamelevel3,GameLevel4,Gamelevel5,Gamelevel6,Gamelevel7,Gamelevel8,Gamelevel9,Gamelevel10,LevelLocked;
 	int unlockedLevels; 
 	public GUISkin skins;

@@ -26,8 +26,8 @@ public class MenuForStaticImage : MonoBehaviour
     public Texture btnexit;
 
 
-	private float SW;
-	private float SH;
+	private float SW { get { return Screen.width; } }
+	private float SH { get { return Screen.height; } }
 	
 	private bool soundSetting = false;
 	/// <summary>
@@ -47,18 +47,16 @@ public class MenuForStaticImage : MonoBehaviour
     private bool isAdmobIntersialIsShowingOnEnd;
 	
 	/// <summary>
-	/// Screen size is read once here. The rects below use these fixed values, while the background
-	/// uses the live screen size.
+	/// Both dialog flags start true. SW and SH read the live screen size on each use, as the
+	/// background does.
 	/// </summary>
 	public MenuForStaticImage()
 	{
-		SW = Screen.width;
-		SH = Screen.height;
 		istexTryMe = true;
 		closeDialog = true;
 	}
 	
-	private Rect rectTryMe = new Rect(0, Screen.height - (Screen.height*0.256f), (Screen.height*0.256f), (Screen.height*0.256f));
+	private Rect rectTryMe { get { return new Rect(0, Screen.height - (Screen.height*0.256f), (Screen.height*0.256f), (Screen.height*0.256f)); } }
 	
 	// Use this for initialization
 	public virtual void  Start ()
@@ -151,9 +149,12 @@ public class MenuForStaticImage : MonoBehaviour
 					else if(GUI.Button (new Rect(SW*0.38f, SH*0.45f, SW*0.067f, SH*0.094f),
 					                           musicOffText,mySkin.customStyles[0]))
 					{
-                        // The click sound plays only when switching back on. It needs an
-                        // AudioSource on this object.
-                        audio.PlayOneShot(buttonClick,2);
+                        // The click sound plays only when switching back on, and only while SoundOn
+                        // is True. It needs an AudioSource on this object.
+                        if (PlayerPrefs.GetString("SoundOn") == "True")
+                        {
+                            audio.PlayOneShot(buttonClick,2);
+                        }
 						PlayerPrefs.SetString("MusicOn","True");
 						PlayerPrefs.Save();
 					}

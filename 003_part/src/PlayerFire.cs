@@ -12,8 +12,8 @@ public class PlayerFire : MonoBehaviour {
 	public static bool isLevel1Cleared = false;
 	public static bool goToNext = false;
 	public GUISkin gameCleardSkin;
-	private float SW = Screen.width;
-	private float SH = Screen.height;
+	private float SW { get { return Screen.width; } }
+	private float SH { get { return Screen.height; } }
 	
 	// Use this for initialization
 	void Start () {
@@ -26,8 +26,9 @@ public class PlayerFire : MonoBehaviour {
 	void OnGUI()
 	{
 		GUI.skin = gameCleardSkin;
-		// Draws the cleared panel on every GUI pass while the static flag is false.
-		if (!isLevel1Cleared)
+		// Draws the cleared panel on every GUI pass once no enemy capsule collider is left under
+		// zombieCollection, while the static flag is false.
+		if (zombieCollection.GetComponentsInChildren (typeof(CapsuleCollider)).Length == 0 && !isLevel1Cleared)
 		{
 			print("Equal Zero");
 			goToNext = true;

@@ -13,8 +13,8 @@ public class PlayerFire1 : MonoBehaviour {
 	public static bool isLevel2 = false;
 	public static bool goToNext = false;
 	public GUISkin gameCleardSkin;
-	private float SW = Screen.width;
-	private float SH = Screen.height;
+	private float SW { get { return Screen.width; } }
+	private float SH { get { return Screen.height; } }
 	// Use this for initialization
 	void Start () {
 		goToNext = false;

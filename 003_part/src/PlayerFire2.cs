@@ -12,8 +12,8 @@ public class PlayerFire2 : MonoBehaviour {
 	public static bool isLevel3Cleared = false;
 	public static bool goToNext = false;
 	public GUISkin gameCleardSkin;
-	private float SW = Screen.width;
-	private float SH = Screen.height;
+	private float SW { get { return Screen.width; } }
+	private float SH { get { return Screen.height; } }
 	// Use this for initialization
 	void Start () {
 		goToNext = false;

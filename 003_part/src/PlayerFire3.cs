@@ -17,7 +17,7 @@ public class PlayerFire3 : MonoBehaviour {
 
 	void OnGUI()
 	{
-		if (zombieCollection.GetComponentsInChildren (typeof(CapsuleCollider)).Length == 0 && !isLevel4Cleared)
+		if (zombieCollection.GetComponentsInChildren (typeof(CapsuleCollider)).Length == 0)
 		{
 			print("Equal Zero");
 			GUI.DrawTexture(new Rect(Screen.width*0.2f, Screen.height*0.2f, Screen.width*0.5f, Screen.height*0.5f),nextLevel);

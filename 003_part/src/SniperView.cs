@@ -5,8 +5,8 @@ public class SniperView : MonoBehaviour {
 	Texture texscope;
 	public Texture texSnipper;
 	public static bool isSnipper = false;
-	float SW = Screen.width;
-	float SH = Screen.height;
+	float SW { get { return Screen.width; } }
+	float SH { get { return Screen.height; } }
 	public int timeReload ;
 	public Camera GunView;
 	// Use this for initialization
@@ -22,7 +22,7 @@ public class SniperView : MonoBehaviour {
 		if(isSnipper){			
 			// Field of view is reapplied every GUI pass: 10 while scoped, 40 otherwise.
 			camera.fieldOfView = 10;
-			GUI.DrawTexture(new Rect(0-SW*0.1f,0-SW*0.1f,SW+SW*0.1f,SH+SH*0.1f),texscope,ScaleMode.StretchToFill);		
+			GUI.DrawTexture(new Rect(0-SW*0.1f,0-SH*0.1f,SW+SW*0.1f,SH+SH*0.1f),texscope,ScaleMode.StretchToFill);		
 		}else{
 			camera.fieldOfView = 40;
 		}
