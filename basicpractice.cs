@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 [Serializable()]
 public class basicpractice : UnityEngine.MonoBehaviour
 {
@@ -16,9 +15,9 @@ public class basicpractice : UnityEngine.MonoBehaviour
         string h = "robin";
         bool i = true;
         float j = 33.333F;
-        // a + b is numeric addition first (12.4444), and only then do the op_Addition calls join
+        // a + b is numeric addition first (12.4444), and only then does + join
         // that number, the string, the bool and j as text.
-        UnityEngine.MonoBehaviour.print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((a + b), h), i), j));
+        UnityEngine.MonoBehaviour.print((a + b) + h + i + j);
         UnityEngine.MonoBehaviour.print(b);
         UnityEngine.MonoBehaviour.print(h);
         UnityEngine.MonoBehaviour.print(i);
@@ -29,7 +28,7 @@ public class basicpractice : UnityEngine.MonoBehaviour
         int l = 10;
         UnityEngine.MonoBehaviour.print(l);
         bool m = true;
-        UnityEngine.MonoBehaviour.print(RuntimeServices.op_Addition("Game Over--->", m));
+        UnityEngine.MonoBehaviour.print("Game Over--->" + m);
     }
     public virtual void Main()
     {
