@@ -30,7 +30,7 @@ public class RocketSoldierAI : UnityEngine.MonoBehaviour
     [NonSerialized]
     public static bool isRocketFire = false;
     private bool isAttackAnimationStart = false;
-    new public virtual void Start()
+    public virtual void Start()
     {
         // Keeps the inspector speed so it can be restored after an attack sets localSpeed to 0.
         tempspeed = localSpeed;
@@ -47,7 +47,7 @@ public class RocketSoldierAI : UnityEngine.MonoBehaviour
             }
         }
     }
-    new public virtual void Update()
+    public virtual void Update()
     {
         if ((UnityEngine.Vector3.Distance(model.position, player.position) > attackDist && !(shouldNotRun)))
         {

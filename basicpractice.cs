@@ -2,13 +2,13 @@ using System;
 [Serializable()]
 public class basicpractice : UnityEngine.MonoBehaviour
 {
-    new public virtual void Start()
+    public virtual void Start()
     {
     }
     /// <summary>
     /// Runs every frame, so each of these values is printed again on every frame.
     /// </summary>
-    new public virtual void Update()
+    public virtual void Update()
     {
         int a = 10;
         float b = 2.4444F;
