@@ -40,10 +40,8 @@ public class RocketSoldierAI : UnityEngine.MonoBehaviour
         UnityEngine.Component[] components = UnityEngine.GameObject.Find("Marine_Troop_RocketGun").GetComponentsInChildren(typeof(UnityEngine.Transform));
         foreach (UnityEngine.Transform component in components)
         {
+            if (component.gameObject.name == "Rocket")
             {
-                if (component.gameObject.name == "Rocket")
-                {
-                }
             }
         }
     }
@@ -67,7 +65,7 @@ public class RocketSoldierAI : UnityEngine.MonoBehaviour
                 UnityEngine.Vector3 forward = model.TransformDirection(0, 0, localSpeed);
                 // With localSpeed 9 and the step scaled by deltaTime, this moves 9 units per
                 // second along the model's forward.
-                this.rigidbody.MovePosition((new UnityEngine.Vector3(this.rigidbody.position.x, this.rigidbody.position.y, this.rigidbody.position.z) + (forward * UnityEngine.Time.deltaTime)));
+                this.rigidbody.MovePosition((this.rigidbody.position + (forward * UnityEngine.Time.deltaTime)));
                 model.animation.Play(moveAnim.name);
                 UnityEngine.MonoBehaviour.print("runnning");
                 if (!(isZombieRun))
@@ -146,52 +144,50 @@ public class RocketSoldierAI : UnityEngine.MonoBehaviour
             UnityEngine.Component[] components = UnityEngine.GameObject.Find("Marine_Troop_RocketGun").GetComponentsInChildren(typeof(UnityEngine.Transform));
             foreach (UnityEngine.Transform component in components)
             {
+                if (component.gameObject.name == "Rocket")
                 {
-                    if (component.gameObject.name == "Rocket")
+                    component.gameObject.active = true;
+                    // The components are added only on the first pass, and later shots reuse
+                    // them.
+                    if (!(isRigidBodyAdd))
                     {
-                        component.gameObject.active = true;
-                        // The components are added only on the first pass, and later shots reuse
-                        // them.
-                        if (!(isRigidBodyAdd))
-                        {
-                            component.gameObject.AddComponent(typeof(UnityEngine.Rigidbody));
-                            component.gameObject.AddComponent(typeof(UnityEngine.BoxCollider));
-                            component.gameObject.tag = "Rocket";
-                            component.rigidbody.mass = 2;
-                            component.rigidbody.useGravity = false;
-                            isRigidBodyAdd = true;
-                        }
-                        if (!(isRocketInstantiate))
-                        {
-                            UnityEngine.MonoBehaviour.print("Inside rocket instantiate");
-                            rocketObject = component.gameObject;
-                            rocketObject.transform.localScale = new UnityEngine.Vector3(0.50F, 0.40F, 0.30F);
-                            prefebRL = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
-                            if (prefebRL.rigidbody)
-                            {
-                                RocketSoldierAI.isRocketFire = true;
-                                // Force in local space, mostly forward (5000) and upward (1000).
-                                prefebRL.rigidbody.AddForce(transform.TransformDirection(new UnityEngine.Vector3(-10, 1000, 5000)));
-                                // Sound plays only when the stored value is exactly "True".
-                                if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True")
-                                {
-                                    UnityEngine.AudioSource.PlayClipAtPoint(HeliRocketFireSound, transform.position);
-                                }
-                                model.animation.Stop(moveAnim.name);
-                                model.animation[attackAnim.name].layer = 2;
-                                model.animation.Play(attackAnim.name);
-                                RocketSoldierAI.isRocketFire = true;
-                                Invoke("HideRocket", 3);
-                            }
-                            else
-                            {
-                                UnityEngine.Object.Destroy(prefebRL.gameObject);
-                            }
-                        }
-                        // Moves the template away from the gun after each pass; only its clone
-                        // flies.
-                        component.gameObject.transform.localPosition = new UnityEngine.Vector3(100, 100.294334F, 100);
+                        component.gameObject.AddComponent(typeof(UnityEngine.Rigidbody));
+                        component.gameObject.AddComponent(typeof(UnityEngine.BoxCollider));
+                        component.gameObject.tag = "Rocket";
+                        component.rigidbody.mass = 2;
+                        component.rigidbody.useGravity = false;
+                        isRigidBodyAdd = true;
                     }
+                    if (!(isRocketInstantiate))
+                    {
+                        UnityEngine.MonoBehaviour.print("Inside rocket instantiate");
+                        rocketObject = component.gameObject;
+                        rocketObject.transform.localScale = new UnityEngine.Vector3(0.50F, 0.40F, 0.30F);
+                        prefebRL = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
+                        if (prefebRL.rigidbody)
+                        {
+                            RocketSoldierAI.isRocketFire = true;
+                            // Force in local space, mostly forward (5000) and upward (1000).
+                            prefebRL.rigidbody.AddForce(transform.TransformDirection(new UnityEngine.Vector3(-10, 1000, 5000)));
+                            // Sound plays only when the stored value is exactly "True".
+                            if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True")
+                            {
+                                UnityEngine.AudioSource.PlayClipAtPoint(HeliRocketFireSound, transform.position);
+                            }
+                            model.animation.Stop(moveAnim.name);
+                            model.animation[attackAnim.name].layer = 2;
+                            model.animation.Play(attackAnim.name);
+                            RocketSoldierAI.isRocketFire = true;
+                            Invoke("HideRocket", 3);
+                        }
+                        else
+                        {
+                            UnityEngine.Object.Destroy(prefebRL.gameObject);
+                        }
+                    }
+                    // Moves the template away from the gun after each pass; only its clone
+                    // flies.
+                    component.gameObject.transform.localPosition = new UnityEngine.Vector3(100, 100.294334F, 100);
                 }
             }
         }

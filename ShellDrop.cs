@@ -38,8 +38,7 @@ public class ShellDrop : MonoBehaviour
 	
 		if (ParticleHit)
 		{
-			GameObject go;
-			go = Instantiate(ParticleHit, transform.position, transform.rotation) as GameObject;
+			GameObject go = Instantiate(ParticleHit, transform.position, transform.rotation) as GameObject;
 			Destroy(go, 3f);
 		}
 	}

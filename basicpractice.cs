@@ -22,8 +22,7 @@ public class basicpractice : UnityEngine.MonoBehaviour
         UnityEngine.MonoBehaviour.print(h);
         UnityEngine.MonoBehaviour.print(i);
         UnityEngine.MonoBehaviour.print(j);
-        System.Object k = null;
-        k = "smallbox";
+        System.Object k = "smallbox";
         UnityEngine.MonoBehaviour.print(k);
         int l = 10;
         UnityEngine.MonoBehaviour.print(l);
