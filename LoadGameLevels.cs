@@ -52,11 +52,11 @@ public class LoadGameLevels : MonoBehaviour
 	
 	public virtual void  loadResource ()
 	{
-		nextbuttn = (Texture)(Resources.Load("next",typeof(Texture)));
-		backbuttn = (Texture)(Resources.Load("previous",typeof(Texture)));
+		nextbuttn = (Texture)Resources.Load("next",typeof(Texture));
+		backbuttn = (Texture)Resources.Load("previous",typeof(Texture));
 		
 		
-		LevelOne = (Texture)(Resources.Load("Level-1",typeof(Texture)));
+		LevelOne = (Texture)Resources.Load("Level-1",typeof(Texture));
 	}
 	
 	public virtual void  LoadLevelsNext ()

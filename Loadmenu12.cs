@@ -51,11 +51,11 @@ public class Loadmenu12 : MonoBehaviour
 	{
 		// Names are paths under a Resources folder, without the file extension. A missing asset
 		// gives null.
-		nextbuttn = (Texture)(Resources.Load("next",typeof(Texture)));
-		backbuttn = (Texture)(Resources.Load("previous",typeof(Texture)));
+		nextbuttn = (Texture)Resources.Load("next",typeof(Texture));
+		backbuttn = (Texture)Resources.Load("previous",typeof(Texture));
 		
 		
-		LevelTwo = (Texture)(Resources.Load("Level-2",typeof(Texture)));
+		LevelTwo = (Texture)Resources.Load("Level-2",typeof(Texture));
 	}
 	
 	public virtual void  LoadLevelsBack ()

@@ -46,11 +46,11 @@ public class Loadmenu13 : MonoBehaviour
 	
 	public virtual void  loadResource ()
 	{
-		nextbuttn = (Texture)(Resources.Load("next",typeof(Texture)));
-		backbuttn = (Texture)(Resources.Load("previous",typeof(Texture)));
+		nextbuttn = (Texture)Resources.Load("next",typeof(Texture));
+		backbuttn = (Texture)Resources.Load("previous",typeof(Texture));
 		
 		
-		LevelThree = (Texture)(Resources.Load("Level-3",typeof(Texture)));
+		LevelThree = (Texture)Resources.Load("Level-3",typeof(Texture));
 	}
 	
 	public virtual void  LoadLevelsBack ()

@@ -55,11 +55,11 @@ public class Loadmenu14 : MonoBehaviour
 	
 	public virtual void  loadResource ()
 	{
-		nextbuttn = (Texture)(Resources.Load("next",typeof(Texture)));
-		backbuttn = (Texture)(Resources.Load("previous",typeof(Texture)));
+		nextbuttn = (Texture)Resources.Load("next",typeof(Texture));
+		backbuttn = (Texture)Resources.Load("previous",typeof(Texture));
 		
 		
-		LevelThree = (Texture)(Resources.Load("Level-4",typeof(Texture)));
+		LevelThree = (Texture)Resources.Load("Level-4",typeof(Texture));
 	}
 	
 	public virtual void  LoadLevelsBack ()

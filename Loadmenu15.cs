@@ -54,11 +54,11 @@ public class Loadmenu15 : MonoBehaviour
 	
 	public virtual void  loadResource ()
 	{
-		nextbuttn = (Texture)(Resources.Load("next",typeof(Texture)));
-		backbuttn = (Texture)(Resources.Load("previous",typeof(Texture)));
+		nextbuttn = (Texture)Resources.Load("next",typeof(Texture));
+		backbuttn = (Texture)Resources.Load("previous",typeof(Texture));
 		
 		
-		LevelThree = (Texture)(Resources.Load("Level-5",typeof(Texture)));
+		LevelThree = (Texture)Resources.Load("Level-5",typeof(Texture));
 	}
 	
 	public virtual void  LoadLevelsBack ()

@@ -309,26 +309,26 @@ public class MenuForStaticImage : MonoBehaviour
 	
 	public virtual void  LoadMyResources ()
 	{
-		musicOnText= (Texture)(Resources.Load("music-on",typeof(Texture)));
+		musicOnText= (Texture)Resources.Load("music-on",typeof(Texture));
 		
-		musicOffText= (Texture)(Resources.Load("music-off",typeof(Texture)));
-		
-		
-		
-		texSoundOn = (Texture)(Resources.Load("Sound-on",typeof(Texture)));
-		
-		texSoundOff= (Texture)(Resources.Load("Sound-off",typeof(Texture)));
+		musicOffText= (Texture)Resources.Load("music-off",typeof(Texture));
 		
 		
-		texQuit = (Texture)(Resources.Load("texQuit",typeof(Texture)));
+		
+		texSoundOn = (Texture)Resources.Load("Sound-on",typeof(Texture));
+		
+		texSoundOff= (Texture)Resources.Load("Sound-off",typeof(Texture));
+		
+		
+		texQuit = (Texture)Resources.Load("texQuit",typeof(Texture));
 
 		
-		texTryMe = (Texture)(Resources.Load("texTryMe",typeof(Texture)));
+		texTryMe = (Texture)Resources.Load("texTryMe",typeof(Texture));
 		
 		
-		soundPop = (Texture)(Resources.Load("pop up",typeof(Texture)));
+		soundPop = (Texture)Resources.Load("pop up",typeof(Texture));
 		
-		closebuttondialog = (Texture)(Resources.Load("close",typeof(Texture)));
+		closebuttondialog = (Texture)Resources.Load("close",typeof(Texture));
 		
 	}
 	

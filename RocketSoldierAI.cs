@@ -47,7 +47,7 @@ public class RocketSoldierAI : UnityEngine.MonoBehaviour
     }
     public virtual void Update()
     {
-        if ((UnityEngine.Vector3.Distance(model.position, player.position) > attackDist && !(shouldNotRun)))
+        if (UnityEngine.Vector3.Distance(model.position, player.position) > attackDist && !shouldNotRun)
         {
             // While this clip plays, the soldier neither moves nor turns.
             if (model.transform.animation.IsPlaying("MRG_Daying_squat"))
@@ -59,16 +59,16 @@ public class RocketSoldierAI : UnityEngine.MonoBehaviour
                 RocketSoldierAI.isZombieHitPlayer = false;
                 // A factor of deltaTime * 9 is about 0.15 of the remaining turn per frame at 60
                 // fps.
-                model.rotation = UnityEngine.Quaternion.Slerp(model.rotation, UnityEngine.Quaternion.LookRotation((player.position - model.position)), (UnityEngine.Time.deltaTime * 9));
+                model.rotation = UnityEngine.Quaternion.Slerp(model.rotation, UnityEngine.Quaternion.LookRotation(player.position - model.position), UnityEngine.Time.deltaTime * 9);
                 // The look rotation can tilt the model, so only the yaw is kept to stay upright.
                 model.eulerAngles = new UnityEngine.Vector3(0, model.eulerAngles.y, 0);
                 UnityEngine.Vector3 forward = model.TransformDirection(0, 0, localSpeed);
                 // With localSpeed 9 and the step scaled by deltaTime, this moves 9 units per
                 // second along the model's forward.
-                this.rigidbody.MovePosition((this.rigidbody.position + (forward * UnityEngine.Time.deltaTime)));
+                this.rigidbody.MovePosition(this.rigidbody.position + forward * UnityEngine.Time.deltaTime);
                 model.animation.Play(moveAnim.name);
                 UnityEngine.MonoBehaviour.print("runnning");
-                if (!(isZombieRun))
+                if (!isZombieRun)
                 {
                     // This is never cleared here, so the footstep sound plays only once.
                     isZombieRun = true;
@@ -92,7 +92,7 @@ public class RocketSoldierAI : UnityEngine.MonoBehaviour
         {
             // Outside range the attack clip goes to layer -1, below the layer 2 it gets when
             // fired.
-            model.animation[attackAnim.name].layer = -(1);
+            model.animation[attackAnim.name].layer = -1;
             localSpeed = tempspeed;
         }
     }
@@ -104,11 +104,11 @@ public class RocketSoldierAI : UnityEngine.MonoBehaviour
     public virtual void Attack()
     {
         UnityEngine.Vector3 tr = target.transform.position - transform.position;
-        UnityEngine.Quaternion rotation = UnityEngine.Quaternion.LookRotation((tr * 2F));
+        UnityEngine.Quaternion rotation = UnityEngine.Quaternion.LookRotation(tr * 2F);
         rotation.x = 0;
         rotation.z = 0;
         transform.rotation = rotation;
-        if (!(isAttackAnimationStart))
+        if (!isAttackAnimationStart)
         {
             // Attack runs every frame in range, so the flag makes sure only one repeat is
             // scheduled: Anim runs now, then every 10 seconds.
@@ -149,7 +149,7 @@ public class RocketSoldierAI : UnityEngine.MonoBehaviour
                     component.gameObject.active = true;
                     // The components are added only on the first pass, and later shots reuse
                     // them.
-                    if (!(isRigidBodyAdd))
+                    if (!isRigidBodyAdd)
                     {
                         component.gameObject.AddComponent(typeof(UnityEngine.Rigidbody));
                         component.gameObject.AddComponent(typeof(UnityEngine.BoxCollider));
@@ -158,7 +158,7 @@ public class RocketSoldierAI : UnityEngine.MonoBehaviour
                         component.rigidbody.useGravity = false;
                         isRigidBodyAdd = true;
                     }
-                    if (!(isRocketInstantiate))
+                    if (!isRocketInstantiate)
                     {
                         UnityEngine.MonoBehaviour.print("Inside rocket instantiate");
                         rocketObject = component.gameObject;

@@ -12,7 +12,7 @@ public class moveCmeraMenu : MonoBehaviour {
 	int unlockedLevels; 
 	public GUISkin skins;
 	public int counter;
-	public float localSpeed=(5);
+	public float localSpeed=5;
 
 	// Use this for initialization
 	void Start () {
