@@ -11,7 +11,7 @@ public class RocketSoldierAI : UnityEngine.MonoBehaviour
     public UnityEngine.AnimationClip IdleAnim;
     private UnityEngine.GameObject rocket;
     private UnityEngine.GameObject rocketObject;
-    private UnityEngine.GameObject prefebRL;
+    private UnityEngine.GameObject firedRocket;
     public UnityEngine.GameObject rocketPostion;
     public UnityEngine.AudioClip zombieFootStep;
     public UnityEngine.AudioClip zombieAttack1;
@@ -163,12 +163,12 @@ public class RocketSoldierAI : UnityEngine.MonoBehaviour
                         UnityEngine.MonoBehaviour.print("Inside rocket instantiate");
                         rocketObject = component.gameObject;
                         rocketObject.transform.localScale = new UnityEngine.Vector3(0.50F, 0.40F, 0.30F);
-                        prefebRL = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
-                        if (prefebRL.rigidbody)
+                        firedRocket = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
+                        if (firedRocket.rigidbody)
                         {
                             RocketSoldierAI.isRocketFire = true;
                             // Force in local space, mostly forward (5000) and upward (1000).
-                            prefebRL.rigidbody.AddForce(transform.TransformDirection(new UnityEngine.Vector3(-10, 1000, 5000)));
+                            firedRocket.rigidbody.AddForce(transform.TransformDirection(new UnityEngine.Vector3(-10, 1000, 5000)));
                             // Sound plays only when the stored value is exactly "True".
                             if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True")
                             {
@@ -182,7 +182,7 @@ public class RocketSoldierAI : UnityEngine.MonoBehaviour
                         }
                         else
                         {
-                            UnityEngine.Object.Destroy(prefebRL.gameObject);
+                            UnityEngine.Object.Destroy(firedRocket.gameObject);
                         }
                     }
                     // Moves the template away from the gun after each pass; only its clone
