@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 4 to 9: the level screens, the mission timer, and the success, game over, pause and cleared panels.</summary>
+/// <summary>The level screens, the mission timer, and the success, game over, pause and cleared panels.</summary>
 public class LevelTests : EngineTest
 {
     [Theory]

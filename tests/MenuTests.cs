@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 3: the main menu and the level browser.</summary>
+/// <summary>The main menu and the level browser.</summary>
 public class MenuTests : EngineTest
 {
     const string Menu = "object Menu; add Menu AudioSource; add Menu MenuForStaticImage; wait 0.05";

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 10 to 16: the scope, the rocket soldier, the menu enemy, rocks, scrolling, shells and the image effect.</summary>
+/// <summary>The scope, the rocket soldier, the menu enemy, rocks, scrolling, shells and the image effect.</summary>
 public class SceneTests : EngineTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 17 to 19: ads and sharing through the Java bridge, the practice printout, the next-menu image.</summary>
+/// <summary>Ads and sharing through the Java bridge, the practice printout, the next-menu image.</summary>
 public class ShareTests : EngineTest
 {
     const string Plugins = "[engine] Java com.quatanor.mountain.sniper.shooting.Plugins.instance";
